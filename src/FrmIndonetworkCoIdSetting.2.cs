@@ -6,7 +6,7 @@ using Z.ExtensionMethods;
 
 namespace Obsalin
 {
-    public partial class FrmIndonetworkCoIdSetting : UIEditForm
+    public partial class FrmIngatlantajoloHuSetting : UIEditForm
     {
     }
 }

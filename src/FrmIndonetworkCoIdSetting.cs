@@ -6,7 +6,7 @@ using Sunny.UI;
 
 namespace Obsalin
 {
-    public partial class FrmIndonetworkCoIdSetting : UIEditForm
+    public partial class FrmIngatlantajoloHuSetting : UIEditForm
     {
         private AppSession Session;
         private bool SdhInit;
@@ -47,7 +47,7 @@ namespace Obsalin
         private UILabel LblFilterPhoneInitial;
         private UIComboBox PhoneFormat;
 
-        public FrmIndonetworkCoIdSetting(AppSession session)
+        public FrmIngatlantajoloHuSetting(AppSession session)
         {
             InitializeComponent();
 
@@ -106,7 +106,7 @@ namespace Obsalin
                 tahap = 3;
 
                 Session.Cfg.Username = Username.Text;
-                Session.Cfg.Password = Password.Text.EncryptRSA("");
+                Session.Cfg.Password = Password.Text.EncryptRSA(Module1.SERT("⨦⨳⨥⨴⨆⩦⩤⨳⩥⨛⨾⨁⨞⨜⩦⨃⨤⨾⨊⨜", 1411787346));
                 Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
                 Session.Cfg.IntervalListMin = Convert.ToInt32(IntervalListMin.Text);
                 Session.Cfg.IntervalListMax = Convert.ToInt32(IntervalListMax.Text);

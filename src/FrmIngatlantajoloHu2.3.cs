@@ -19,6 +19,13 @@ namespace Obsalin
 
         private async void BtnProses_ClickAsync(object sender, EventArgs e)
         {
+            if (Session.IsProcessing)
+            {
+                StopScrape();
+                SetReadyUI();
+                return;
+            }
+
             int step = 0;
             try
             {

@@ -2,11 +2,101 @@ using Microsoft.Web.WebView2.Core;
 using Obsalin.Shared;
 using Sunny.UI;
 using System;
+using System.Linq;
+using System.Threading.Tasks;
 
 namespace Obsalin
 {
 	public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
 	{
+		public FrmIngatlantajoloHu2()
+		{
+			ToolId = "IngatlantajoloHu";
+			ToolCode = "IngatlantajoloHu";
+			UrlUtama = "https://ingatlantajolo.hu";
+			Account = Environment.UserName;
+			Text = ToolCode;
+
+			Session = App.Load(SessionFile, new AppSession(ToolCode, Text, new AppSettings()));
+			Session.Results.ForEach(Result.AddData);
+			Session.Logs.ForEach(Log.AddData);
+			Category.Text = Session.Category;
+			LimitResults.Text = Session.TargetLimit.ToString();
+			IsDebug.Checked = Session.IsDebug;
+			IsLoadImages.Checked = Session.IsLoadImage;
+			BtnExportToExcel.Visible = Result.Datas.Count > 0;
+			BtnContinue.Visible = Session.LastProcess == fd7fb4a3f1334p82a4pf07964895f88f();
+			InitFilter();
+
+			BtnProses.Click += BtnProses_ClickAsync;
+			BtnContinue.Click += (s, e) => ResumeDetail();
+			BtnOtherOptions.Click += BtnOtherOptions_Click;
+			Browser.CallBack += Browser_CallBack;
+		}
+		private void BtnOtherOptions_Click(object sender, EventArgs e)
+		{
+			using (var frm = new FrmIngatlantajoloHuSetting(Session))
+			{
+				frm.ShowDialog(this);
+			}
+			SaveSession(false);
+			InitFilter();
+		}
+		private async void Browser_CallBack(object sender, EventArgs e)
+		{
+			SetStoppedUI();
+			if (!Session.IsProcessing || Session.IsStopScroll)
+			{
+				return;
+			}
+			Browser.InitFilterUrl(Session.IsLoadImage ? new string[0] : new[] { "" }, CoreWebView2WebResourceContext.Image);
+			Waiting.Visible = true;
+			TimerWaiting.Start();
+			await Browser.Navigate(new Uri(new Uri(UrlUtama), Session.Category).AbsoluteUri);
+			SetStoppedUI();
+			await ProcessTask();
+			Session.LastProcess = fd7fb4a3f1334p82a4pf07964895f88f();
+			await GetDetail();
+		}
+		private async Task GetDetail()
+		{
+			if (Driver == null)
+			{
+				await Browser.InitDriver("");
+			}
+			string nameXPath = App.ProsesCode(ToolId, "DetailName");
+			string phoneXPath = App.ProsesCode(ToolId, "DetailPhone");
+			string[] phoneInitials = global::Extensions.Split(Session.Cfg.FilterPhoneInitial, global::Module1.SERT("풸", 1301992579), StringSplitOptions.None);
+			Progres.Maximum = Session.Targets.Count;
+			Progres.Value = 0;
+			Progres.Visible = true;
+			while (Session.IsProcessing && Session.Targets.Count > 0)
+			{
+				LeadTarget target = Session.Targets[0];
+				try
+				{
+					await Browser.Navigate(target.Url);
+					var name = await WebView2Helper.FindElementSafe(Driver, nameXPath, true);
+					var phone = await WebView2Helper.FindElementSafe(Driver, phoneXPath, true);
+					string phoneText = phone == null ? "" : await phone.GetInnerTextAsync();
+					if (phoneInitials.Any(p => phoneText.StartsWith(p, StringComparison.Ordinal)))
+					{
+						Result.AddData(new Lead(target.ExtId, name == null ? target.Name : await name.GetInnerTextAsync(), target.Url, target.ToolCode, target.Keyword, phoneText));
+					}
+				}
+				catch (Exception ex)
+				{
+					AddLog("GetDetail " + target.Url + ": " + ex.Message, "Error", true);
+				}
+				Session.Targets.Remove(target);
+				StepProgress();
+				await Task.Delay(new RandomGenerator().RandomNumber(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax) * 1000);
+			}
+			Session.LastProcess = "";
+			AddLog("Leads: " + Result.Datas.Count, "Info", true);
+			SaveToDb();
+			SetReadyUI();
+		}
 		private void ResumeDetail()
 		{
 			BtnContinue.Visible = false;
@@ -36,6 +126,10 @@ namespace Obsalin
 			Progres.Value += 1;
 		}
 
+		public static string fd7fb4a3f1334p82a4pf07964895f88f()
+		{
+			return "p3a7e0c58d14bf92ap6e1d07b2c9f4a85";
+		}
 		public static string pb841154fep3f19e9pb092ed339dpp2d()
 		{
 			return "pbp40e4297f30b349f5be7df4df727p1";

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Obsalin.Database;
-using Obsalin.Modules;
 using Sunny.UI;
 
 namespace Obsalin

@@ -28,4 +28,12 @@ namespace Obsalin
         public IndonetworkShowroomAddress showroom_address { get; set; }
         public string verification_status { get; set; }
     }
+
+    public class IndonetworkUserImages
+    {
+    }
+
+    public class IndonetworkShowroomAddress
+    {
+    }
 }
