@@ -79,7 +79,7 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                     l2Step = 8;
                     if (Session.Targets.Count((LeadTarget x) => x.ExtId == extId) == 0)
                     {
-                        if (dataList.Url.StartsWith(global::Module1.SERT("\u208F", 138223776)))
+                        if (dataList.Url.StartsWith(global::Module1.SERT("\u208F", 138223776), StringComparison.Ordinal))
                         {
                             dataList.Url = UrlUtama + dataList.Url;
                         }

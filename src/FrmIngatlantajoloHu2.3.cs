@@ -62,6 +62,7 @@ namespace Obsalin
                 BtnExportToExcel.Visible = Result.Datas.Count > 0;
                 Session.Page = 1; Session.ScrollKe = 1; Session.IsProcessing = true; Session.IsStopScroll = false;
                 BtnProses.Text = BaseConfig<CT>.Current.Stop;
+                BtnProses.Enabled = true;
 
                 //Recalculated
                 Session.JmlInsert = 0;

@@ -18,6 +18,7 @@ namespace Obsalin
 			Text = ToolCode;
 
 			Session = App.Load(SessionFile, new AppSession(ToolCode, Text, new AppSettings()));
+			Session.IsProcessing = false;
 			Session.Results.ForEach(Result.AddData);
 			Session.Logs.ForEach(Log.AddData);
 			Category.Text = Session.Category;

@@ -58,8 +58,8 @@ namespace Obsalin
             Browser = new UcBrowser { Dock = DockStyle.Right, Width = 420 };
             Result = new UcGrid<Lead> { Dock = DockStyle.Fill };
             Log = new UcGrid<Log> { Dock = DockStyle.Bottom, Height = 180 };
-            timerSaveSetting = new Timer(components) { Interval = 30000 };
-            timerSaveToDb = new Timer(components) { Interval = 30000 };
+            timerSaveSetting = new Timer(components) { Interval = 5000 };
+            timerSaveToDb = new Timer(components) { Interval = 10000 };
             TimerWaiting = new Timer(components) { Interval = 500 };
             Controls.AddRange(new Control[] { Result, Log, Browser, top });
             ClientSize = new Size(1200, 700);
