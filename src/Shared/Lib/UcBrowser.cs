@@ -25,11 +25,13 @@ namespace Obsalin.Shared.Lib
             if (Driver != null)
             {
                 if (Filters.TryGetValue(context, out string[] old))
-                    foreach (string url in old) Driver.RemoveWebResourceRequestedFilter("*" + url + "*", context);
-                foreach (string url in urls) Driver.AddWebResourceRequestedFilter("*" + url + "*", context);
+                    foreach (string url in old) Driver.RemoveWebResourceRequestedFilter(Pattern(url), context);
+                foreach (string url in urls) Driver.AddWebResourceRequestedFilter(Pattern(url), context);
             }
             Filters[context] = urls;
         }
+
+        static string Pattern(string url) => "*" + url + "*";
 
         public async Task InitDriver(string url)
         {
@@ -39,7 +41,7 @@ namespace Obsalin.Shared.Lib
                 CoreWebView2 core = WebView.CoreWebView2;
                 core.WebResourceRequested += (s, e) => e.Response = core.Environment.CreateWebResourceResponse(null, 403, "Forbidden", "");
                 foreach (var filter in Filters)
-                    foreach (string blocked in filter.Value) core.AddWebResourceRequestedFilter("*" + blocked + "*", filter.Key);
+                    foreach (string blocked in filter.Value) core.AddWebResourceRequestedFilter(Pattern(blocked), filter.Key);
                 Driver = core;
             }
             if (!string.IsNullOrEmpty(url))
