@@ -49,7 +49,6 @@ namespace Obsalin
         {
             Session.SetData(Result.Datas, Log.Datas);
             App.Save(SessionFile, Session);
-            if (isLog) AddLog("Session saved", "Info", false);
         }
 
         //ends the listing phase
