@@ -49,6 +49,7 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                 {
                     AddLog(global::Module1.SERT("", 1170711241), global::Module1.SERT("릊릭릥리", 1269217731), flag: true);
                     StopScrape();
+                    break;
                 }
 
                 l2Step = 4;

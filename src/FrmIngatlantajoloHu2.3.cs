@@ -79,6 +79,7 @@ namespace Obsalin
             catch (Exception ex)
             {
                 AddLog(string.Format("BtnProses [{0}] {1}", step, ex.Message), "馱馆馆馛馆", true);
+                SetReadyUI();
             }
         }
         #endregion

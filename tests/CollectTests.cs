@@ -29,6 +29,16 @@ namespace Obsalin.Tests
         }
 
         [Fact]
+        public void ANonNumberLimitIsLoggedAndTheWindowStaysReady()
+        {
+            FrmIngatlantajoloHu2 form = StartCollection(limit: "x");
+            Assert.Contains(Get<UcGrid<Log>>(form, "Log").Datas, l => l.Message.StartsWith("BtnProses [3]"));
+            Assert.False(Get<AppSession>(form, "Session").IsProcessing);
+            Assert.True(Get<Button>(form, "BtnProses").Enabled);
+            Assert.True(Get<TextBox>(form, "Category").Enabled);
+        }
+
+        [Fact]
         public void CollectsEachListingOnceThenReadiesTheWindow()
         {
             FrmIngatlantajoloHu2 form = StartCollection();
