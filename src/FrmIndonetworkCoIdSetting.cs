@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Newtonsoft.Json;
 using Sunny.UI;
 
 namespace Obsalin
@@ -52,6 +53,9 @@ namespace Obsalin
             InitializeComponent();
 
             Session = session;
+            //the settings the handlers change go back as they were when the dialog closes without OK
+            AppSettings cfg = JsonConvert.DeserializeObject<AppSettings>(JsonConvert.SerializeObject(session.Cfg));
+            FormClosed += (s, e) => { if (DialogResult != DialogResult.OK) session.Cfg = cfg; };
 
             TabOptions.BackColor = BackColor;
             TabFilters.BackColor = BackColor;
@@ -121,6 +125,7 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug($"btnOK_Click, tahap {tahap}: " + ex.Message, "ᯑᯎᯎᯑᯎ");
+                DialogResult = DialogResult.None;
             }
         }
 

@@ -24,7 +24,7 @@ namespace Sunny.UI
 
     public class UIEditForm : UIForm
     {
-        protected UISymbolButton btnOK = new UISymbolButton { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
+        protected UISymbolButton btnOK = new OKButton { Text = "OK", Dock = DockStyle.Right };
         protected UISymbolButton btnCancel = new UISymbolButton { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
 
         public UIEditForm()
@@ -35,6 +35,29 @@ namespace Sunny.UI
             AcceptButton = btnOK;
             CancelButton = btnCancel;
             StartPosition = FormStartPosition.CenterParent;
+        }
+
+        // As on Windows, btnOK's Click handlers see the result OK and may set it back to None to keep
+        // the form open; Mono would close a modal form before them, as soon as its result is set.
+        DialogResult? clicking;
+
+        public new DialogResult DialogResult
+        {
+            get { return clicking ?? base.DialogResult; }
+            set { if (clicking.HasValue) clicking = value; else base.DialogResult = value; }
+        }
+
+        class OKButton : UISymbolButton
+        {
+            protected override void OnClick(System.EventArgs e)
+            {
+                var form = (UIEditForm)FindForm();
+                form.clicking = DialogResult.OK;
+                base.OnClick(e);
+                DialogResult result = form.DialogResult;
+                form.clicking = null;
+                form.DialogResult = result;
+            }
         }
     }
 

@@ -56,17 +56,23 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void ANonNumberIntervalIsLoggedAndNothingCrashes()
+        public void ANonNumberIntervalIsLoggedAndKeepsTheDialogOpenUntilItIsMended()
         {
             FrmIngatlantajoloHu2 form = Open();
+            DialogResult first = DialogResult.OK;
             Options(form, dialog =>
             {
                 Get<TextBox>(dialog, "IntervalDetailMin").Text = "x";
+                Get<TextBox>(dialog, "IntervalDetailMax").Text = "7";
+                Get<Button>(dialog, "btnOK").PerformClick();
+                first = dialog.DialogResult;
+                Get<TextBox>(dialog, "IntervalDetailMin").Text = "2";
                 Get<Button>(dialog, "btnOK").PerformClick();
             });
             Assert.Contains("btnOK_Click", File.ReadAllText(Path.Combine(Folder, "debug.log")));
-            Assert.Equal(1, Get<AppSession>(form, "Session").Cfg.IntervalDetailMin);
-            Assert.True(Get<Button>(form, "BtnProses").Enabled);
+            Assert.Equal(DialogResult.None, first);
+            AppSettings cfg = Get<AppSession>(form, "Session").Cfg;
+            Assert.Equal(new[] { 2, 7 }, new[] { cfg.IntervalDetailMin, cfg.IntervalDetailMax });
         }
 
         [Fact]
