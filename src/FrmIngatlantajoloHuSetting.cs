@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Sunny.UI;
+using Z.ExtensionMethods;
 
 namespace Obsalin
 {
