@@ -65,7 +65,7 @@ namespace Obsalin
             Tab1.BringToFront();
             ClientSize = new Size(460, 400);
 
-            Load += FrmIndonetworkCoIdSetting_Load;
+            Load += FrmIngatlantajoloHuSetting_Load;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             BtnReset.Click += BtnReset_Click;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

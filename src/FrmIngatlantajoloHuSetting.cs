@@ -72,7 +72,7 @@ namespace Obsalin
             if (SdhInit) SetFilterPhoneInitial();
         }
 
-        private void FrmIndonetworkCoIdSetting_Load(object sender, EventArgs e)
+        private void FrmIngatlantajoloHuSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
             SdhInit = true;
