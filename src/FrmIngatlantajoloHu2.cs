@@ -26,7 +26,7 @@ namespace Obsalin
 			IsDebug.Checked = Session.IsDebug;
 			IsLoadImages.Checked = Session.IsLoadImage;
 			BtnExportToExcel.Visible = Result.Datas.Count > 0;
-			BtnContinue.Visible = Session.LastProcess == fd7fb4a3f1334p82a4pf07964895f88f();
+			BtnContinue.Visible = Session.LastProcess == DetailPhase();
 			InitFilter();
 
 			BtnProses.Click += BtnProses_ClickAsync;
@@ -56,7 +56,7 @@ namespace Obsalin
 			await Browser.Navigate(new Uri(new Uri(UrlUtama), Session.Category).AbsoluteUri);
 			SetStoppedUI();
 			await ProcessTask();
-			Session.LastProcess = fd7fb4a3f1334p82a4pf07964895f88f();
+			Session.LastProcess = DetailPhase();
 			await GetDetail();
 		}
 		private async Task GetDetail()
@@ -101,7 +101,7 @@ namespace Obsalin
 		private void ResumeDetail()
 		{
 			BtnContinue.Visible = false;
-			if (Session.LastProcess == fd7fb4a3f1334p82a4pf07964895f88f())
+			if (Session.LastProcess == DetailPhase())
 			{
 				Category.Enabled = false;
 				LimitResults.Enabled = false;
@@ -127,7 +127,7 @@ namespace Obsalin
 			Progres.Value += 1;
 		}
 
-		public static string fd7fb4a3f1334p82a4pf07964895f88f()
+		public static string DetailPhase()
 		{
 			return "p3a7e0c58d14bf92ap6e1d07b2c9f4a85";
 		}

@@ -28,7 +28,7 @@ namespace Obsalin.Tests
         {
             WritePages();
             var session = new AppSession("IngatlantajoloHu", "IngatlantajoloHu", new AppSettings { IntervalDetailMin = 0, IntervalDetailMax = 0 });
-            session.LastProcess = FrmIngatlantajoloHu2.fd7fb4a3f1334p82a4pf07964895f88f();
+            session.LastProcess = FrmIngatlantajoloHu2.DetailPhase();
             session.IsProcessing = true;
             session.Results.Add(new Lead("d1", "Flat one", Page("d1.html", "<h1>Flat one</h1>"), "IngatlantajoloHu", "", "0630111"));
             foreach (string page in new[] { "d2.html", "d3.html" })
