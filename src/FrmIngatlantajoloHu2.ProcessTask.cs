@@ -74,9 +74,9 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                         dataList.Name = dataList.Url;
                     }
 
-                    dataList.Name = CollectionsEx.First(global::Extensions.Split(dataList.Name, global::Module1.SERT("ᵛ", 244850001), StringSplitOptions.None));
-                    string lastUrlPart = CollectionsEx.Last(global::Extensions.Split(dataList.Url, global::Module1.SERT("\uF6E4", 1965356747), StringSplitOptions.None));
-                    string extId = CollectionsEx.First(global::Extensions.Split(lastUrlPart, global::Module1.SERT("㬗", 934558504), StringSplitOptions.None));
+                    dataList.Name = Enumerable.First(global::Extensions.Split(dataList.Name, global::Module1.SERT("ᵛ", 244850001), StringSplitOptions.None));
+                    string lastUrlPart = Enumerable.Last(global::Extensions.Split(dataList.Url, global::Module1.SERT("\uF6E4", 1965356747), StringSplitOptions.None));
+                    string extId = Enumerable.First(global::Extensions.Split(lastUrlPart, global::Module1.SERT("㬗", 934558504), StringSplitOptions.None));
                     l2Step = 8;
                     if (Session.Targets.Count((LeadTarget x) => x.ExtId == extId) == 0)
                     {
@@ -117,7 +117,7 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                 }
 
                 l2Step = 13;
-                string value = await CollectionsEx.First(activePages).EvaluateFunctionAsync<string>(global::Module1.SERT("ᯍᯂᯑᯄᯠᯌᯏ", 1169068249), activePages[0]);
+                string value = await Enumerable.First(activePages).EvaluateFunctionAsync<string>(global::Module1.SERT("ᯍᯂᯑᯄᯠᯌᯏ", 1169068249), activePages[0]);
                 l2Step = 14;
                 int num = int.Parse(value) + 1;
                 value = num.ToString();
@@ -146,10 +146,10 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                 }
 
                 l2Step = 16;
-                await CollectionsEx.First(nextPageLinks).EvaluateFunctionAsync(global::Module1.SERT("᠍᠂᠎᠁᠏\u180eᠰᠳᠬᠥᠮᠤᠨᠧᠩᠪᠨᠧᠷ᠎᠏᠌\u180b᠏᠎᠀᠂᠁᠏᠌᠋\u180e᠏᠎᠀᠂᠁\u180b᠍᠌ᠥᠰᠳᠬᠥᠮᠤᠨ᠁᠏᠌ࠋᠬᠢᠬᠣᠬᠤᠬᠡᠬᠣ ", 188347548));
+                await Enumerable.First(nextPageLinks).EvaluateFunctionAsync(global::Module1.SERT("᠍᠂᠎᠁᠏\u180eᠰᠳᠬᠥᠮᠤᠨᠧᠩᠪᠨᠧᠷ᠎᠏᠌\u180b᠏᠎᠀᠂᠁᠏᠌᠋\u180e᠏᠎᠀᠂᠁\u180b᠍᠌ᠥᠰᠳᠬᠥᠮᠤᠨ᠁᠏᠌ࠋᠬᠢᠬᠣᠬᠤᠬᠡᠬᠣ ", 188347548));
                 int delaySeconds = new RandomGenerator().RandomNumber(Session.Cfg.IntervalNextPageMin, Session.Cfg.IntervalNextPageMax);
                 await Task.Delay(delaySeconds * 1000);
-                await CollectionsEx.First(nextPageLinks).EvaluateFunctionAsync(global::Module1.SERT("ᴳᴬᴳᴧᴳᴥᴳᴗᴳᴖᴳᴕᴳᴬᴧᴳᴤᴳᴥᴳᴦᴳᴞᴳᴜᴳ", 1242590520));
+                await Enumerable.First(nextPageLinks).EvaluateFunctionAsync(global::Module1.SERT("ᴳᴬᴳᴧᴳᴥᴳᴗᴳᴖᴳᴕᴳᴬᴧᴳᴤᴳᴥᴳᴦᴳᴞᴳᴜᴳ", 1242590520));
                 await Task.Delay(3000);
                 Session.Page++;
             }
