@@ -67,7 +67,7 @@ namespace Obsalin
 			}
 			string nameXPath = App.ProsesCode(ToolId, "DetailName");
 			string phoneXPath = App.ProsesCode(ToolId, "DetailPhone");
-			string[] phoneInitials = global::Extensions.Split(Session.Cfg.FilterPhoneInitial, global::Module1.SERT("풸", 1301992579), StringSplitOptions.None);
+			string[] phoneInitials = Extensions.Split(Session.Cfg.FilterPhoneInitial, Module1.SERT("풸", 1301992579), StringSplitOptions.None);
 			Progres.Maximum = Session.Targets.Count;
 			Progres.Value = 0;
 			Progres.Visible = true;
@@ -519,7 +519,7 @@ namespace Obsalin
 		{
 			if (!string.IsNullOrEmpty(Session.Cfg.FilterUrls))
 			{
-				string[] array = Session.Cfg.FilterUrls.Split(new string[] { global::Module1.SERT("\uE37A", 759882502), }, StringSplitOptions.None);
+				string[] array = Session.Cfg.FilterUrls.Split(new string[] { Module1.SERT("\uE37A", 759882502), }, StringSplitOptions.None);
 				Browser.InitFilterUrl(array, CoreWebView2WebResourceContext.All);
 			}
 		}
