@@ -117,10 +117,9 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                 }
 
                 l2Step = 13;
-                string value = await Enumerable.First(activePages).EvaluateFunctionAsync<string>(Module1.SERT("ᯍᯂᯑᯄᯠᯌᯏ", 1169068249), activePages[0]);
+                string pageNumber = await Enumerable.First(activePages).EvaluateFunctionAsync<string>(Module1.SERT("ᯍᯂᯑᯄᯠᯌᯏ", 1169068249), activePages[0]);
                 l2Step = 14;
-                int num = int.Parse(value) + 1;
-                value = num.ToString();
+                pageNumber = (int.Parse(pageNumber) + 1).ToString();
                 if (IsDevelopment)
                 {
                     App.IsiListKode(ToolId, 201, Module1.SERT("ྞྃ\uf6f2\uf6f4\uf6f6ྚ\uf6fd྾", 725443418), Module1.SERT("྿྄ྜྷྚ\uf6fd྾ྜྷྚྃྜྷྴྜྷྵ", 1946011342));
@@ -130,11 +129,11 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                 if (string.IsNullOrEmpty(nextPageXPath))
                 {
                     nextPageXPath = Module1.SERT("", 330871343);
-                    nextPageXPath = nextPageXPath.Replace(Module1.SERT("", 23936099), value);
+                    nextPageXPath = nextPageXPath.Replace(Module1.SERT("", 23936099), pageNumber);
                 }
                 else
                 {
-                    nextPageXPath = nextPageXPath.Replace(Module1.SERT("ﮨﮃ﮲﮴﮶ﮚ﮽ﮮ", 1791949779), value);
+                    nextPageXPath = nextPageXPath.Replace(Module1.SERT("ﮨﮃ﮲﮴﮶ﮚ﮽ﮮ", 1791949779), pageNumber);
                 }
 
                 l2Step = 15;
