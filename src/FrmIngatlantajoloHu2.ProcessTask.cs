@@ -11,13 +11,13 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
 
     protected async override Task ProcessTask()
     {
-        int l2Step = 0;
+        int step = 0;
         DataList dataList = new DataList();
         try
         {
             while (true)
             {
-                l2Step = 2;
+                step = 2;
                 if (IsDevelopment)
                 {
                     App.IsiListKode(ToolId, 201, Module1.SERT("ⷥⷞⷐⷎⷿⷴⷯⷄ⷗", 1698028537), Module1.SERT("ק״", 1290179108));
@@ -43,7 +43,7 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                     activePageXPath = Module1.SERT("", 1661377644);
                 }
 
-                l2Step = 3;
+                step = 3;
                 HtmlElement[] listings = await WebView2Helper.FindElementsSafe(Driver, listSelector, true);
                 if (listings.Length == 0)
                 {
@@ -52,7 +52,7 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                     break;
                 }
 
-                l2Step = 4;
+                step = 4;
                 foreach (HtmlElement listing in listings)
                 {
                     if (Session.Targets.Count >= Session.TargetLimit)
@@ -63,7 +63,7 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                     await listing.EvaluateFunctionAsync(Module1.SERT("᠗᠒᠙᠔᠟᠐᠓᠖", 441253818));
                     dataList.Name = await listing.GetInnerTextAsync();
                     dataList.Url = await listing.GetAttributeAsync(Module1.SERT("懿懥懲懱", 1629184407));
-                    l2Step = 7;
+                    step = 7;
                     if (string.IsNullOrEmpty(dataList.Url))
                     {
                         continue;
@@ -77,7 +77,7 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                     dataList.Name = Enumerable.First(Extensions.Split(dataList.Name, Module1.SERT("ᵛ", 244850001), StringSplitOptions.None));
                     string lastUrlPart = Enumerable.Last(Extensions.Split(dataList.Url, Module1.SERT("\uF6E4", 1965356747), StringSplitOptions.None));
                     string extId = Enumerable.First(Extensions.Split(lastUrlPart, Module1.SERT("㬗", 934558504), StringSplitOptions.None));
-                    l2Step = 8;
+                    step = 8;
                     if (Session.Targets.Count((LeadTarget x) => x.ExtId == extId) == 0)
                     {
                         if (dataList.Url.StartsWith(Module1.SERT("\u208F", 138223776), StringComparison.Ordinal))
@@ -89,13 +89,13 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                     }
                 }
 
-                l2Step = 9;
+                step = 9;
                 if (Session.IsDebug)
                 {
                     AddLog(string.Format(Module1.SERT("⼯⼞⼘⼚⽟⼄⽏⼂⽟⽒⽟⼄⽎⼂⽟⼚⼓⼚⼒⼚⼑⼋⼌⽟⽒⽟⼮⼊⼚⼊⼚⽟⼄⽍⼂⽟⼛⼞⼋⼞", 731197311), Session.Page, listings.Length, Session.Targets.Count), Module1.SERT("펪펍펅펌", 997250019), flag: true);
                 }
 
-                l2Step = 10;
+                step = 10;
                 HtmlElement pagination = await WebView2Helper.FindElementSafe(Driver, paginationSelector, true);
                 if (pagination == null)
                 {
@@ -103,22 +103,22 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                     return;
                 }
 
-                l2Step = 11;
+                step = 11;
                 if (Session.Targets.Count >= Session.TargetLimit)
                 {
                     break;
                 }
 
-                l2Step = 12;
+                step = 12;
                 HtmlElement[] activePages = await pagination.XPathAsync(activePageXPath);
                 if (activePages.Length == 0)
                 {
                     break;
                 }
 
-                l2Step = 13;
+                step = 13;
                 string pageNumber = await Enumerable.First(activePages).EvaluateFunctionAsync<string>(Module1.SERT("ᯍᯂᯑᯄᯠᯌᯏ", 1169068249), activePages[0]);
-                l2Step = 14;
+                step = 14;
                 pageNumber = (int.Parse(pageNumber) + 1).ToString();
                 if (IsDevelopment)
                 {
@@ -136,7 +136,7 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                     nextPageXPath = nextPageXPath.Replace(Module1.SERT("ﮨﮃ﮲﮴﮶ﮚ﮽ﮮ", 1791949779), pageNumber);
                 }
 
-                l2Step = 15;
+                step = 15;
                 HtmlElement[] nextPageLinks = await pagination.XPathAsync(nextPageXPath);
                 if (nextPageLinks.Length == 0)
                 {
@@ -144,7 +144,7 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                     break;
                 }
 
-                l2Step = 16;
+                step = 16;
                 await Enumerable.First(nextPageLinks).EvaluateFunctionAsync(Module1.SERT("᠍᠂᠎᠁᠏\u180eᠰᠳᠬᠥᠮᠤᠨᠧᠩᠪᠨᠧᠷ᠎᠏᠌\u180b᠏᠎᠀᠂᠁᠏᠌᠋\u180e᠏᠎᠀᠂᠁\u180b᠍᠌ᠥᠰᠳᠬᠥᠮᠤᠨ᠁᠏᠌ࠋᠬᠢᠬᠣᠬᠤᠬᠡᠬᠣ ", 188347548));
                 int delaySeconds = new RandomGenerator().RandomNumber(Session.Cfg.IntervalNextPageMin, Session.Cfg.IntervalNextPageMax);
                 await Task.Delay(delaySeconds * 1000);
@@ -155,7 +155,7 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
         }
         catch (Exception ex)
         {
-            AddLog(string.Format("ErrorCode:{0} ex:{1}", l2Step, ex.Message), Module1.SERT("丝个个丷个", 1912295000), flag: true);
+            AddLog(string.Format("ErrorCode:{0} ex:{1}", step, ex.Message), Module1.SERT("丝个个丷个", 1912295000), flag: true);
         }
     }
 }
