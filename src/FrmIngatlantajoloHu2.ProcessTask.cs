@@ -78,7 +78,7 @@ public partial class FrmIngatlantajoloHu2 : FrmWithCallBack
                     string lastUrlPart = Enumerable.Last(Extensions.Split(dataList.Url, Module1.SERT("\uF6E4", 1965356747), StringSplitOptions.None));
                     string extId = Enumerable.First(Extensions.Split(lastUrlPart, Module1.SERT("㬗", 934558504), StringSplitOptions.None));
                     step = 8;
-                    if (Session.Targets.Count((LeadTarget x) => x.ExtId == extId) == 0)
+                    if (Session.Targets.Count(x => x.ExtId == extId) == 0)
                     {
                         if (dataList.Url.StartsWith(Module1.SERT("\u208F", 138223776), StringComparison.Ordinal))
                         {
