@@ -25,26 +25,26 @@ namespace Obsalin
             LblInterval = Label(10, 165);
             LblIntervalList = Label(20, 195);
             IntervalListMin = Box(160, 192, 50);
-            uiLabel11 = Label(215, 195, "-", 20);
+            LblDash1 = Label(215, 195, "-", 20);
             IntervalListMax = Box(235, 192, 50);
             LblSecond1 = Label(295, 195);
             LblIntervalNextPage = Label(20, 225);
             IntervalNextPageMin = Box(160, 222, 50);
-            uiLabel7 = Label(215, 225, "-", 20);
+            LblDash2 = Label(215, 225, "-", 20);
             IntervalNextPageMax = Box(235, 222, 50);
             LblSecond2 = Label(295, 225);
             LblIntervalDetail = Label(20, 255);
             IntervalDetailMin = Box(160, 252, 50);
-            uiLabel1 = Label(215, 255, "-", 20);
+            LblDash3 = Label(215, 255, "-", 20);
             IntervalDetailMax = Box(235, 252, 50);
             LblSecond3 = Label(295, 255);
             BtnReset = new UISymbolButton { Location = new Point(20, 295), Width = 160 };
             TabOptions.Controls.AddRange(new Control[]
             {
                 LblLogin, LblUsername, Username, LblPassword, Password, LblOptions, IsSaveOnlyHasPhone, LblInterval,
-                LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax, LblSecond1,
-                LblIntervalNextPage, IntervalNextPageMin, uiLabel7, IntervalNextPageMax, LblSecond2,
-                LblIntervalDetail, IntervalDetailMin, uiLabel1, IntervalDetailMax, LblSecond3, BtnReset,
+                LblIntervalList, IntervalListMin, LblDash1, IntervalListMax, LblSecond1,
+                LblIntervalNextPage, IntervalNextPageMin, LblDash2, IntervalNextPageMax, LblSecond2,
+                LblIntervalDetail, IntervalDetailMin, LblDash3, IntervalDetailMax, LblSecond3, BtnReset,
             });
 
             LblPhoneFormat = Label(10, 13, "Phone format");
