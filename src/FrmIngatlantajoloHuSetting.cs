@@ -183,7 +183,7 @@ namespace Obsalin
 
         public void SetFilterPhoneInitial()
         {
-            string f = "";
+            string info = "";
 
             try
             {
@@ -196,13 +196,13 @@ namespace Obsalin
                     var before = PhoneFormat.Text.GetBetween(Module1.SERT("獼", 1991406420), Module1.SERT("Ⴝ", 1780879508));
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
-                        string[] a = FilterPhoneInitial.Text.Split(Module1.SERT("풸", 1301992579), StringSplitOptions.None);
-                        List<string> aa = new List<string>();
-                        foreach (string s in a)
+                        string[] initials = FilterPhoneInitial.Text.Split(Module1.SERT("풸", 1301992579), StringSplitOptions.None);
+                        List<string> patterns = new List<string>();
+                        foreach (string s in initials)
                         {
-                            aa.Add(before + s + Module1.SERT("\uE103\uE103", 1968103803));
+                            patterns.Add(before + s + Module1.SERT("\uE103\uE103", 1968103803));
                         }
-                        f = string.Join(Module1.SERT("经练", 2079751907), aa);
+                        info = string.Join(Module1.SERT("经练", 2079751907), patterns);
                     }
                 }
             }
@@ -211,7 +211,7 @@ namespace Obsalin
                 App.Debug("SetFilterPhoneInitial: " + ex.Message, Module1.SERT("왋왼왼왡왼", 460244494));
             }
 
-            FilterPhoneInitialInfo.Text = f + Module1.SERT("\u0B53\u0B5D", 1642204029) + BaseConfig<CT>.Current.PhoneInitial;
+            FilterPhoneInitialInfo.Text = info + Module1.SERT("\u0B53\u0B5D", 1642204029) + BaseConfig<CT>.Current.PhoneInitial;
         }
 
         protected override void Dispose(bool disposing)
