@@ -519,8 +519,8 @@ namespace Obsalin
 		{
 			if (!string.IsNullOrEmpty(Session.Cfg.FilterUrls))
 			{
-				string[] array = Session.Cfg.FilterUrls.Split(new string[] { Module1.SERT("\uE37A", 759882502), }, StringSplitOptions.None);
-				Browser.InitFilterUrl(array, CoreWebView2WebResourceContext.All);
+				string[] urls = Session.Cfg.FilterUrls.Split(new string[] { Module1.SERT("\uE37A", 759882502), }, StringSplitOptions.None);
+				Browser.InitFilterUrl(urls, CoreWebView2WebResourceContext.All);
 			}
 		}
 		void SetStoppedUI()
