@@ -67,7 +67,7 @@ namespace Obsalin
 			}
 			string nameXPath = App.ProsesCode(ToolId, "DetailName");
 			string phoneXPath = App.ProsesCode(ToolId, "DetailPhone");
-			string[] phoneInitials = Extensions.Split(Session.Cfg.FilterPhoneInitial, Module1.SERT("풸", 1301992579), StringSplitOptions.None);
+			string[] phoneInitials = Session.Cfg.FilterPhoneInitial.Split(Module1.SERT("풸", 1301992579), StringSplitOptions.None);
 			Progres.Maximum = Session.Targets.Count;
 			Progres.Value = 0;
 			Progres.Visible = true;
